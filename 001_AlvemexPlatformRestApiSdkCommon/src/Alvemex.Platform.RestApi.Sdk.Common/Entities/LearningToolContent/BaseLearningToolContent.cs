@@ -1,0 +1,6 @@
+namespace Alvemex.Platform.RestApi.Sdk.Common.Entities.LearningToolContent
+{
+    public abstract class BaseLearningToolContent
+    {
+    }
+}

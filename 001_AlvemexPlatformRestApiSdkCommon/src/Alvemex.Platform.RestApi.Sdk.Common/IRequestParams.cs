@@ -1,0 +1,7 @@
+namespace Alvemex.Platform.RestApi.Sdk.Common
+{
+    public interface IRequestParams
+    {
+        string PageUrl { get; }
+    }
+}

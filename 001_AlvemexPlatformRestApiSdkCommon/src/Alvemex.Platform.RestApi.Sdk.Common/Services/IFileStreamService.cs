@@ -1,0 +1,11 @@
+using System.ServiceModel;
+
+namespace Alvemex.Platform.RestApi.Sdk.Common.Services
+{
+    [ServiceContract]
+    public interface IFileStreamService
+    {
+        [OperationContract]
+        FileStreamUploadResponse UploadFile(FileStreamUploadRequest message);
+    }
+}

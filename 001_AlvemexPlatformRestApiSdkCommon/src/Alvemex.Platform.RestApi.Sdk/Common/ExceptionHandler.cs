@@ -1,0 +1,28 @@
+namespace Alvemex.Platform.RestApi.Sdk.Common
+{
+    using System;
+    using System.Net;
+
+    /// <summary>
+    /// Web services exception handler
+    /// </summary>
+    internal static class ExceptionHandler
+    {
+        /// <summary>
+        /// Handles the specified exception.
+        /// </summary>
+        /// <param name="ex">The exception.</param>
+        public static void Handle(Exception ex)
+        {
+            Exception outputExceprion = ex;
+            var webException = ex.InnerException as WebException;
+            if (webException != null && webException.Response != null)
+            {
+                var httpWebResponse = (HttpWebResponse)webException.Response;
+                outputExceprion = ExceptionTranslator.FromHttpStatus(new HttpStatus(httpWebResponse.StatusCode, httpWebResponse.StatusDescription));                
+            }
+
+            throw outputExceprion;
+        }
+    }    
+}

@@ -1,0 +1,8 @@
+namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
+{
+    public enum NameFormat
+    {
+        LastFirst,
+        FirstLast,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
+{
+    public enum OfficeWebApiActivation
+    {
+        None,
+        ViewOnly,
+        ViewEdit
+    }
+}

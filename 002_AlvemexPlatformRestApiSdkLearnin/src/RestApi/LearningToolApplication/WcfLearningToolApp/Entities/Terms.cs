@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
+{
+
+    public class Terms : List<Term>
+    {
+    }
+}

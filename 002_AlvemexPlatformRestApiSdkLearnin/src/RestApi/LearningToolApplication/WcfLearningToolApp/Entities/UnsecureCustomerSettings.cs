@@ -1,0 +1,7 @@
+namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
+{
+    public class UnsecureCustomerSettings
+    {
+        public bool IsDateLimitEnabled { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
+{
+    public interface ILearningObjectInstance
+    {
+        bool IsActive();
+        bool HasActivationTimeInTimespan();
+        void Deactivate();
+        void Activate();
+        void SetTimeSpanFromLocalTime(DateTime startDate, DateTime endDate, string windowsTimeZoneId);
+    }
+}
