@@ -15,7 +15,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         public static void Handle(Exception ex)
         {
             Exception outputExceprion = ex;
-            var webException = ex.InnerException as WebException;
+            var webException = (ex as WebException) ?? (ex.InnerException as WebException);
             if (webException != null && webException.Response != null)
             {
                 var httpWebResponse = (HttpWebResponse)webException.Response;

@@ -3,7 +3,7 @@ using Alvemex.Platform.RestApi.Sdk.Common.Entities;
 
 namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
 {
-    public interface ILearningObjectInstance
+    public partial interface ILearningObjectInstance
     {
         DateTime? DeadlineUtc { get; set; }
         int? SoftGraceInMinutes { get; set; }

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.ServiceModel.Web;
 using Alvemex.Platform.RestApi.Sdk.Common;
 using Alvemex.Platform.RestApi.Sdk.Common.Entities;
 
@@ -31,7 +32,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
     {
       session.LastRequestDateTimeUtc = DateTime.UtcNow;
       session.Hash = CryptographyHelper.ComputeHash(session, sharedSecret);
-      httpRequest.Headers.Add(HttpRequestHeader.Authorization, session.ToAuthorizationHeader());
+      WebOperationContext.Current.OutgoingRequest.Headers.Add(HttpRequestHeader.Authorization, session.ToAuthorizationHeader());
     }
 
     public void Dispose()

@@ -10,6 +10,7 @@ using Alvemex.Platform.RestApi.Sdk.Common;
 using Alvemex.Platform.RestApi.Sdk.Common.Entities;
 using Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities;
 using LearningObjectServiceClient = Alvemex.Platform.RestApi.Sdk.LearningToolApp.LearningObjectServiceClient;
+using OrganizationType = Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities.OrganizationType;
 
 namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 {
@@ -339,7 +340,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
         XitiEstablishmentId = parameters.XitiEstablishmentId,
         CustomerId = parameters.CustomerId.Value,
         Schools = schools,
-        Role = parameters.Role ?? UserRole.Student,
+        Role = parameters.Role ?? UserRole.Learner,
         ContextRole = parameters.ContextRole,
         AllowedHtmlCodeLevel = parameters.AllowedHtmlCodeLevel,
         CountryCode = parameters.CountryCode,

@@ -90,7 +90,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
     public static bool IsCollaborationsUsed(this LearningObjectInstance learningObjectInstance)
     {
-      return learningObjectInstance.SubmissionType != null && learningObjectInstance.SubmissionType.Value !=Alvemex.Platform.RestApi.Sdk.Common.Entities.SubmissionType.None;
+      return learningObjectInstance.SubmissionType != null && learningObjectInstance.SubmissionType.Value !=Alvemex.Platform.RestApi.Sdk.Common.Entities.SubmissionType.Individual;
     }
   }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
 {
-    public interface ILearningObjectInstance
+    public partial interface ILearningObjectInstance
     {
         bool IsActive();
         bool HasActivationTimeInTimespan();

@@ -1,0 +1,6 @@
+namespace Alvemex.Platform.RestApi.Sdk.Common.Entities
+{
+    public class ExtensionStrings
+    {
+    }
+}

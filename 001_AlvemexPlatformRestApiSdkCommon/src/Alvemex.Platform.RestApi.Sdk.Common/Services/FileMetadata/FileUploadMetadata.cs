@@ -1,0 +1,9 @@
+using System;
+
+namespace Alvemex.Platform.RestApi.Sdk.Common.Services.FileMetadata
+{
+    [Serializable]
+    public class FileUploadMetadata
+    {
+    }
+}
