@@ -68,7 +68,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
 
             var list = new List<string>();
             {
-                var tokens = Regex.Split(csv, @"(?<!\\(\\\\){0,10}),");
+                var tokens = Regex.Split(csv, @"(?<!(?<!\\)\\(\\\\){0,10}),");
                 foreach (var token in tokens)
                 {
                     var unescapedToken = token.Replace(@"\\", @"\").Replace(@"\,", ",");
