@@ -42,7 +42,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         /// <returns>IsSignatureOk</returns>
         public static bool CheckSignature(string sharedSecret, IRequestParamsWithSignature requestParams)
         {
-            return requestParams.Signature != null && requestParams.Signature == ComputeSignature(sharedSecret, requestParams);
+            return requestParams.Signature == ComputeSignature(sharedSecret, requestParams);
         }
 
         private static string ComputeSignature(string sharedSecret, IEnumerable<KeyValuePair<string, string>> requestParams)
