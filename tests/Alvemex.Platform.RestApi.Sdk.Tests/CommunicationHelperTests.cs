@@ -1,8 +1,10 @@
 namespace Alvemex.Platform.RestApi.Sdk.Tests
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq;
     using System.Security;
+    using System.ServiceModel;
     using System.ServiceModel.Security;
     using Alvemex.Platform.RestApi.Sdk.Common;
     using Alvemex.Platform.RestApi.Sdk.Common.Entities;
@@ -15,6 +17,13 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
         private const string Page = "http://tool.example/Default.aspx";
         private const string Instance = "LearningObjectId=5&LearningObjectInstanceId=9&Version=Published";
         private const string Launch = "ApiSessionId=s1&" + Instance + "&Permissions=Read%2C+Participate&CustomerId=3&FirstName=Kari&Language=nb&OpenedFromCourse=false";
+
+        private readonly PlatformListener _platform;
+
+        public CommunicationHelperTests(PlatformListener platform)
+        {
+            _platform = platform;
+        }
 
         private class SchoolInfoSettings : IApplicationSettings
         {
@@ -151,6 +160,17 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
             Assert.Equal("Object does not exist or access is denied", denied.Message);
             var notAcceptable = Assert.IsType<ArgumentException>(init("bad"));
             Assert.Equal("Session id is malformed", notAcceptable.Message);
+        }
+
+        [Fact]
+        public void DeleteUserReportsSendsTheUserIdsToTheReportsRoute()
+        {
+            using (var factory = new ChannelFactory<ILearningObjectService>("*"))
+            {
+                factory.CreateChannel().DeleteLearningObjectInstanceUserReports(new List<int> { 4, 6 }, "5", "9");
+            }
+
+            Assert.Matches("^/platform/learningObjects/5/instances/9/Reports .*<int>4</int><int>6</int>", _platform.Deleted);
         }
     }
 }

@@ -25,15 +25,18 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
         }
 
         [Fact]
-        public void NoLicensesGiveNoStringsAndNoIds()
+        public void EachLicenseListIsKeptWhenTheOtherIsMissing()
         {
-            string licenseIds, externalLicenseIds;
+            string licenseIds, externalLicenseIds, noLicenseIds, onlyExternalIds;
 
             LicenseHelper.GetEscapedLicenseStrings(out licenseIds, out externalLicenseIds, new List<int> { 1 }, null);
+            LicenseHelper.GetEscapedLicenseStrings(out noLicenseIds, out onlyExternalIds, null, ExternalIds);
 
-            Assert.Null(licenseIds);
+            Assert.Equal("1", licenseIds);
             Assert.Null(externalLicenseIds);
             Assert.Empty(LicenseHelper.ConvertExternalLicenseCsv(externalLicenseIds));
+            Assert.Null(noLicenseIds);
+            Assert.Equal(ExternalIds, LicenseHelper.ConvertExternalLicenseCsv(onlyExternalIds));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
 {
     using System;
     using System.Configuration;
+    using System.IO;
     using System.Net;
     using System.Runtime.Serialization;
     using System.ServiceModel.Configuration;
@@ -9,11 +10,14 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
     using Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities;
 
     /// <summary>
-    /// Answers OrganizationsForCurrentUser on the client endpoint's address of App.config, as the platform does.
+    /// Answers OrganizationsForCurrentUser on the client endpoint's address of App.config, as the platform does,
+    /// and keeps the route and body of the last DELETE.
     /// </summary>
     public sealed class PlatformListener : IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
+
+        public string Deleted { get; private set; }
 
         public PlatformListener()
         {
@@ -42,7 +46,11 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
                     var auth = (context.Request.Headers["Authorization"] ?? string.Empty).Split('#');
                     var authorized = auth.Length == 4 && auth[0] == ConfigurationManager.AppSettings["ApplicationKey"]
                         && auth[3] == Browser.Md5(auth[0] + Browser.SharedSecret + auth[1] + auth[2]);
-                    if (!authorized || !context.Request.Url.AbsolutePath.EndsWith("/OrganizationsForCurrentUser") || auth[1] == "unknown")
+                    if (context.Request.HttpMethod == "DELETE")
+                    {
+                        Deleted = context.Request.Url.AbsolutePath + " " + new StreamReader(context.Request.InputStream).ReadToEnd();
+                    }
+                    else if (!authorized || !context.Request.Url.AbsolutePath.EndsWith("/OrganizationsForCurrentUser") || auth[1] == "unknown")
                     {
                         Fail(response, 401, "Unauthorized");
                     }

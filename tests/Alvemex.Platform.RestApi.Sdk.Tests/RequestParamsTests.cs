@@ -32,6 +32,8 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
 
         public bool ReadOnly { get; set; }
 
+        public short? Priority { get; set; }
+
         public string Signature { get; set; }
 
         public string TimeStamp { get; set; }
@@ -64,7 +66,8 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
                 Language = "nb-NO",
                 Note = "æ & ø=?",
                 Permissions = LearningObjectInstancePermissions.Read | LearningObjectInstancePermissions.Participate,
-                ReadOnly = true
+                ReadOnly = true,
+                Priority = 3
             };
         }
 
@@ -76,6 +79,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
             Assert.Equal(expected.Note, actual.Note);
             Assert.Equal(expected.Permissions, actual.Permissions);
             Assert.Equal(expected.ReadOnly, actual.ReadOnly);
+            Assert.Equal(expected.Priority, actual.Priority);
         }
 
         private static Dictionary<string, string> ReadQuery(string url)
@@ -180,13 +184,14 @@ namespace Alvemex.Platform.RestApi.Sdk.Tests
         public void FillParametersAndSignRequestTakesValuesByPropertyNameAndSigns()
         {
             var requestParams = new EditRequestParams();
-            var values = new NameValueCollection { { "LearningObjectId", "7" }, { "Language", "nb-NO" }, { "ReadOnly", "true" }, { "Unknown", "x" } };
+            var values = new NameValueCollection { { "LearningObjectId", "7" }, { "Language", "nb-NO" }, { "ReadOnly", "true" }, { "Permissions", "Read" }, { "Unknown", "x" } };
 
             RequestParamsHandler.FillParmetersAndSignRequest(requestParams, values, Secret);
 
             Assert.Equal(7, requestParams.LearningObjectId);
             Assert.Equal("nb-NO", requestParams.Language);
             Assert.True(requestParams.ReadOnly);
+            Assert.Equal(LearningObjectInstancePermissions.Read, requestParams.Permissions);
             Assert.True(RequestParamsHandler.IsSignatureValid(Secret, requestParams, 5));
             requestParams.LearningObjectId = 8;
             Assert.False(RequestParamsHandler.IsSignatureValid(Secret, requestParams, 5));

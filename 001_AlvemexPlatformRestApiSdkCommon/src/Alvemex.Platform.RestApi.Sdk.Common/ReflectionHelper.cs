@@ -22,7 +22,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
             var allProps = type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.SetProperty);
             var paramsProps = typeof(IRequestParams).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 
-            return allProps.Except(paramsProps, new PropertyInfoEqualityComparer());
+            return allProps.Where(property => property.CanWrite).Except(paramsProps, new PropertyInfoEqualityComparer());
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
             var allProps = type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.SetProperty);
             var paramsProps = typeof(IRequestParams).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 
-            return allProps.Except(paramsProps, new PropertyInfoEqualityComparer());
+            return allProps.Where(property => property.CanWrite).Except(paramsProps, new PropertyInfoEqualityComparer());
         }
 
         /// <summary>

@@ -328,6 +328,13 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                                 return result;
                             }
 
+                        case TypeCode.Int16:
+                            {
+                                short result;
+                                castSuccessed = short.TryParse(value, out result);
+                                return result;
+                            }
+
                         case TypeCode.Int32:
                             {
                                 int result;
@@ -401,7 +408,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                     if (requestValue != null)
                     {
                         bool castSuccessed;
-                        var value = CastToPrimitiveType(requestValue, property.PropertyType, out castSuccessed);
+                        var value = CastToPrimitiveType(requestValue, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType, out castSuccessed);
                         if (castSuccessed)
                         {
                             property.SetValue(requestParamsWithSignatureInstance, value, null);

@@ -30,13 +30,16 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
 
             var licenseBuilder = new StringBuilder();
             var externalLicenseBuilder = new StringBuilder();
-            if (licenseIds != null && externalLicenseIds != null)
+            if (licenseIds != null)
             {
                 foreach (var licenseId in licenseIds)
                 {
                     licenseBuilder.Append(licenseId).Append(",");
                 }
+            }
 
+            if (externalLicenseIds != null)
+            {
                 foreach (string externalLicense in externalLicenseIds)
                 {
                     externalLicenseBuilder.Append(externalLicense.Replace("\\", "\\\\").Replace(",", "\\,")).Append(",");

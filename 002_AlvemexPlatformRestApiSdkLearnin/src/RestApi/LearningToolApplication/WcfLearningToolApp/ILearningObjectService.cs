@@ -183,6 +183,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
             UriTemplate = "learningObjects/{learningObjectId}/instances/{instanceId}/Collaborations/Reports")]
         void DeleteLearningObjectInstanceUserReportsForCollaborations(List<int> collaborationIds, string learningObjectId, string instanceId);
 
+        [OperationContract]
         [WebInvoke(Method = "DELETE",
             UriTemplate = "learningObjects/{learningObjectId}/instances/{instanceId}/Reports")]
         void DeleteLearningObjectInstanceUserReports(List<int> userIds, string learningObjectId, string instanceId);
