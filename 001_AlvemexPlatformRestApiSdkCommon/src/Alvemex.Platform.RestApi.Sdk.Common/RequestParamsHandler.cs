@@ -258,12 +258,13 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         private static object CastToPrimitiveType(string value, Type type, out bool castSuccessed)
         {
             object obj;
-            if (type.IsEnum)
+            var enumType = Nullable.GetUnderlyingType(type) ?? type;
+            if (enumType.IsEnum)
             {
                 castSuccessed = true;
                 try
                 {
-                    obj = Enum.Parse(type, value, true);
+                    obj = Enum.Parse(enumType, value, true);
                 }
                 catch (ArgumentException)
                 {
@@ -408,7 +409,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                     if (requestValue != null)
                     {
                         bool castSuccessed;
-                        var value = CastToPrimitiveType(requestValue, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType, out castSuccessed);
+                        var value = CastToPrimitiveType(requestValue, property.PropertyType, out castSuccessed);
                         if (castSuccessed)
                         {
                             property.SetValue(requestParamsWithSignatureInstance, value, null);
