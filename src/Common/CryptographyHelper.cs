@@ -22,8 +22,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         public static string ComputeHash(ApiSession session, string sharedSecret)
         {
             var keySource = session.ApplicationKey + sharedSecret + session.SessionId + session.TimeStamp;
-            var hash = ComputeHash(keySource, Encoding.UTF8);
-            return hash;
+            return ComputeHash(keySource);
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                     throw new ConfigurationErrorsException("RequestLifetimeInMinutes was not found in appSettings.");
                 }
 
-                var intVal = 5;
+                int intVal;
                 if (!int.TryParse(val, out intVal))
                 {
                     throw new ConfigurationErrorsException("RequestLifetimeInMinutes must be valid integer number.");

@@ -14,15 +14,15 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         /// <param name="ex">The exception.</param>
         public static void Handle(Exception ex)
         {
-            Exception outputExceprion = ex;
+            Exception outputException = ex;
             var webException = (ex as WebException) ?? (ex.InnerException as WebException);
             if (webException != null && webException.Response != null)
             {
                 var httpWebResponse = (HttpWebResponse)webException.Response;
-                outputExceprion = ExceptionTranslator.FromHttpStatus(new HttpStatus(httpWebResponse.StatusCode, httpWebResponse.StatusDescription));                
+                outputException = ExceptionTranslator.FromHttpStatus(new HttpStatus(httpWebResponse.StatusCode, httpWebResponse.StatusDescription));                
             }
 
-            throw outputExceprion;
+            throw outputException;
         }
     }    
 }

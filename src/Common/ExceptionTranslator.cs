@@ -3,6 +3,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
     using System;
     using System.Net;
     using System.Security;
+    using Alvemex.Platform.RestApi.Sdk.Common.Entities;
     using Alvemex.Platform.RestApi.Sdk.Common.Exceptions;
 
     /// <summary>
@@ -42,8 +43,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         /// <returns></returns>
         private static Exception UnauthorizedFromHttpStatus(HttpStatus httpStatus)
         {
-            const string DefaultUnauthorizedStatusDescription = "Unauthorized";
-            if (string.Compare(DefaultUnauthorizedStatusDescription, httpStatus.Description, true) == 0)
+            if (string.Compare(Constants.UnauthorizedStatusDescription, httpStatus.Description, true) == 0)
             {
                 return new SecurityException();
             }

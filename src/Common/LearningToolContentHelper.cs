@@ -21,10 +21,10 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         public static string Serialize<T>(this T content) where T : BaseLearningToolContent
         {
             var result = new StringBuilder();
-            using (var stringWriterr = new StringWriter(result, CultureInfo.InvariantCulture))
+            using (var stringWriter = new StringWriter(result, CultureInfo.InvariantCulture))
             {
                 var xmlSerializer = new XmlSerializer(typeof(T));
-                xmlSerializer.Serialize(stringWriterr, content);
+                xmlSerializer.Serialize(stringWriter, content);
             }
 
             return result.ToString();

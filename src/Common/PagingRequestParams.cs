@@ -58,8 +58,8 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         {
             get
             {
-                var orderBy = GetQueryStringParameter(_orderDirectionParam, null);
-                if (!string.IsNullOrEmpty(orderBy) && orderBy.Equals("desc", StringComparison.OrdinalIgnoreCase))
+                var orderDirection = GetQueryStringParameter(_orderDirectionParam, null);
+                if (!string.IsNullOrEmpty(orderDirection) && orderDirection.Equals("desc", StringComparison.OrdinalIgnoreCase))
                 {
                     return "desc";
                 }

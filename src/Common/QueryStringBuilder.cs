@@ -48,12 +48,12 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
 
                 StringBuilder queryStringParams = new StringBuilder(_url);
 
-                var spliter = _url.Length > 0 ? (_url.Contains("?") ? "&" : "?") : string.Empty;
+                var separator = _url.Length > 0 ? (_url.Contains("?") ? "&" : "?") : string.Empty;
 
                 foreach (var item in _parameters.Where(p => !string.IsNullOrEmpty(p.Value)).OrderBy(p => p.Key))
                 {
-                    queryStringParams.Append(spliter).Append(item.Key).Append("=").Append(HttpUtility.UrlEncode(item.Value, Encoding.UTF8));
-                    spliter = "&";
+                    queryStringParams.Append(separator).Append(item.Key).Append("=").Append(HttpUtility.UrlEncode(item.Value, Encoding.UTF8));
+                    separator = "&";
                 }
 
                 return queryStringParams.ToString();

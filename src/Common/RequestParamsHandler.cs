@@ -136,8 +136,8 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         public static string GetPropertyName(PropertyInfo property)
         {
             var name = property.Name;
-            var simpleToLowerAttribute = property.GetAttribute<MakeLowerCaseAttribute>();
-            if (simpleToLowerAttribute != null)
+            var makeLowerCaseAttribute = property.GetAttribute<MakeLowerCaseAttribute>();
+            if (makeLowerCaseAttribute != null)
             {
                 name = property.Name.ToLowerInvariant();
             }
@@ -157,9 +157,9 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                         ? ToUniversalString((DateTime?)property.GetValue(obj, null))
                         : Convert.ToString(property.GetValue(obj, null));
 
-            var useHashAttribue = property.GetAttribute<UseHashAttribute>();
+            var useHashAttribute = property.GetAttribute<UseHashAttribute>();
 
-            if (useHashAttribue != null)
+            if (useHashAttribute != null)
             {
                 return Convert.ToBase64String(Encoding.Unicode.GetBytes(value));
             }
@@ -243,9 +243,9 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                         type = type.GetGenericArguments()[0];
                     }
 
-                    bool castSuccessed;
-                    var obj = CastToPrimitiveType(value, type, out castSuccessed);
-                    if (castSuccessed)
+                    bool castSucceeded;
+                    var obj = CastToPrimitiveType(value, type, out castSucceeded);
+                    if (castSucceeded)
                     {
                         property.SetValue(requestParams, obj, null);
                     }
@@ -255,20 +255,20 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
             return requestParams;
         }
 
-        private static object CastToPrimitiveType(string value, Type type, out bool castSuccessed)
+        private static object CastToPrimitiveType(string value, Type type, out bool castSucceeded)
         {
             object obj;
             var enumType = Nullable.GetUnderlyingType(type) ?? type;
             if (enumType.IsEnum)
             {
-                castSuccessed = true;
+                castSucceeded = true;
                 try
                 {
                     obj = Enum.Parse(enumType, value, true);
                 }
                 catch (ArgumentException)
                 {
-                    castSuccessed = false;
+                    castSucceeded = false;
                     obj = null;
                 }
             }
@@ -277,42 +277,42 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                 if (type.Equals(typeof(long?)))
                 {
                     long result;
-                    castSuccessed = long.TryParse(value, out result);
+                    castSucceeded = long.TryParse(value, out result);
                     return result;
                 }
 
                 if (type.Equals(typeof(int?)))
                 {
                     int result;
-                    castSuccessed = int.TryParse(value, out result);
+                    castSucceeded = int.TryParse(value, out result);
                     return result;
                 }
 
                 if (type.Equals(typeof(bool?)))
                 {
                     bool result;
-                    castSuccessed = bool.TryParse(value, out result);
+                    castSucceeded = bool.TryParse(value, out result);
                     return result;
                 }
 
                 if (type.Equals(typeof(byte?)))
                 {
                     byte result;
-                    castSuccessed = byte.TryParse(value, out result);
+                    castSucceeded = byte.TryParse(value, out result);
                     return result;
                 }
 
                 if (type.Equals(typeof(short?)))
                 {
                     short result;
-                    castSuccessed = short.TryParse(value, out result);
+                    castSucceeded = short.TryParse(value, out result);
                     return result;
                 }
 
                 if (type.Equals(typeof(DateTime?)))
                 {
                     DateTime result;
-                    castSuccessed = DateTime.TryParse(value, out result);
+                    castSucceeded = DateTime.TryParse(value, out result);
                     return result;
                 }
 
@@ -325,46 +325,46 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                         case TypeCode.Boolean:
                             {
                                 bool result;
-                                castSuccessed = bool.TryParse(value, out result);
+                                castSucceeded = bool.TryParse(value, out result);
                                 return result;
                             }
 
                         case TypeCode.Int16:
                             {
                                 short result;
-                                castSuccessed = short.TryParse(value, out result);
+                                castSucceeded = short.TryParse(value, out result);
                                 return result;
                             }
 
                         case TypeCode.Int32:
                             {
                                 int result;
-                                castSuccessed = int.TryParse(value, out result);
+                                castSucceeded = int.TryParse(value, out result);
                                 return result;
                             }
                         case TypeCode.Byte:
                             {
                                 byte result;
-                                castSuccessed = byte.TryParse(value, out result);
+                                castSucceeded = byte.TryParse(value, out result);
                                 return result;
                             }
                         case TypeCode.Int64:
                             {
                                 long result;
-                                castSuccessed = long.TryParse(value, out result);
+                                castSucceeded = long.TryParse(value, out result);
                                 return result;
                             }
                         case TypeCode.DateTime:
                             {
                                 DateTime result;
-                                castSuccessed = DateTime.TryParse(value, out result);
+                                castSucceeded = DateTime.TryParse(value, out result);
                                 return result;
                             }
                     }
                 }
                 else if (type.Equals(typeof(string)))
                 {
-                    castSuccessed = true;
+                    castSucceeded = true;
                     return value;
                 }
 
@@ -408,9 +408,9 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                     var requestValue = requestParams[property.Name];
                     if (requestValue != null)
                     {
-                        bool castSuccessed;
-                        var value = CastToPrimitiveType(requestValue, property.PropertyType, out castSuccessed);
-                        if (castSuccessed)
+                        bool castSucceeded;
+                        var value = CastToPrimitiveType(requestValue, property.PropertyType, out castSucceeded);
+                        if (castSucceeded)
                         {
                             property.SetValue(requestParamsWithSignatureInstance, value, null);
                         }
@@ -498,13 +498,13 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
             Type selectedType = null;
             foreach (var type in types)
             {
-                var urField = type.GetField("Url");
-                if (urField == null)
+                var urlField = type.GetField("Url");
+                if (urlField == null)
                 {
                     continue;
                 }
 
-                if (string.Compare(urField.GetValue(null).ToString(), url) == 0)
+                if (string.Compare(urlField.GetValue(null).ToString(), url) == 0)
                 {
                     selectedType = type;
                     break;
@@ -522,9 +522,9 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
         /// <summary>
         /// Returns all types from Alvemex.Platform.RestApi.Sdk Implementing some interface
         /// </summary>
-        /// <param name="desireType">Interface which instances will be returned</param>
+        /// <param name="desiredType">Interface which instances will be returned</param>
         /// <returns>Types list</returns>
-        private static IEnumerable<Type> TypesImplementingInterface(Type desireType)
+        private static IEnumerable<Type> TypesImplementingInterface(Type desiredType)
         {
             var assemblies = AppDomain.CurrentDomain.GetAssemblies();
             Assembly assemblyWithExtensions = null;
@@ -550,7 +550,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
 
             foreach (var type in assemblyTypes)
             {
-                if (!type.IsAbstract && !type.IsGenericTypeDefinition && !type.IsInterface && type.IsPublic && type.IsClass && desireType.IsAssignableFrom(type))
+                if (!type.IsAbstract && !type.IsGenericTypeDefinition && !type.IsInterface && type.IsPublic && type.IsClass && desiredType.IsAssignableFrom(type))
                 {
                     returnList.Add(type);
                 }
@@ -566,7 +566,7 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
                 return string.Empty;
             }
 
-            return System.Xml.XmlConvert.ToString((DateTime)value.Value.ToLocalTime(), System.Xml.XmlDateTimeSerializationMode.Utc);
+            return System.Xml.XmlConvert.ToString(value.Value.ToLocalTime(), System.Xml.XmlDateTimeSerializationMode.Utc);
         }
     }
 }

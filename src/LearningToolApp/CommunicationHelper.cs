@@ -9,7 +9,6 @@ using System.Web.UI;
 using Alvemex.Platform.RestApi.Sdk.Common;
 using Alvemex.Platform.RestApi.Sdk.Common.Entities;
 using Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities;
-using LearningObjectServiceClient = Alvemex.Platform.RestApi.Sdk.LearningToolApp.LearningObjectServiceClient;
 using OrganizationType = Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities.OrganizationType;
 
 namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
@@ -43,7 +42,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
       if (!id.HasValue)
       {
-        throw new ArgumentException("Learning Object Id is not specified.");
+        throw new ArgumentException(ErrorMessages.LearningObjectIdNotSpecified);
       }
 
       return id.Value;
@@ -66,7 +65,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
       if (!instanceId.HasValue)
       {
-        throw new ArgumentException("Learning Object Instance Id is not specified.");
+        throw new ArgumentException(ErrorMessages.LearningObjectInstanceIdNotSpecified);
       }
 
       return instanceId.Value;
@@ -84,7 +83,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
       if (string.IsNullOrEmpty(version))
       {
-        throw new ArgumentException("Version is not specified.");
+        throw new ArgumentException(ErrorMessages.VersionNotSpecified);
       }
 
       return version;
@@ -92,7 +91,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
     
     public static bool GetOpenedFromCourse(Page page)
     {
-      return (page.Session[GetSessionKey(page, "OpenedFromCourse")] as bool?) ?? true;
+      return (page.Session[GetSessionKey(page, SessionKeys.OpenedFromCourse)] as bool?) ?? true;
     }
 
     public static ShareableObjectVersionStatus GetVersionStatus(Page page)
@@ -108,12 +107,12 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
     public static bool GetSupportsVersioning(Page page)
     {
-      return (bool)page.Session[GetSessionKey(page, "SupportVersioning")];
+      return (bool)page.Session[GetSessionKey(page, SessionKeys.SupportVersioning)];
     }
 
     public static bool GetOpenedForPreviewFromLibrary(Page page)
     {
-      return (bool)page.Session[GetSessionKey(page, "OpenedForPreview")];
+      return (bool)page.Session[GetSessionKey(page, SessionKeys.OpenedForPreview)];
     }
 
     public static string ExtraQueryParams(Page page)
@@ -128,27 +127,27 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
     public static ApiSession GetApiSession(HttpRequest request, HttpSessionState session)
     {
-      return session[GetSessionKey(request, "ApiSession")] as ApiSession;
+      return session[GetSessionKey(request, SessionKeys.ApiSession)] as ApiSession;
     }
 
     public static string GetApiSessionId(Page page)
     {
-      return page.Session[GetSessionKey(page, "ApiSessionId")] as string;
+      return page.Session[GetSessionKey(page, SessionKeys.ApiSessionId)] as string;
     }
 
     public static LearningObjectInstancePermissions GetPermissions(Page page)
     {
-      return (LearningObjectInstancePermissions)page.Session[GetSessionKey(page, "Permissions")];
+      return (LearningObjectInstancePermissions)page.Session[GetSessionKey(page, SessionKeys.Permissions)];
     }
 
     public static LearningObjectInstancePermissions GetPermissions(HttpRequest request, HttpSessionState session)
     {
-      return (LearningObjectInstancePermissions)session[GetSessionKey(request, "Permissions")];
+      return (LearningObjectInstancePermissions)session[GetSessionKey(request, SessionKeys.Permissions)];
     }
 
     public static LearningObjectInstancePermissions GetPermissions(int learningObjectId, int learningObjectInstanceId, HttpSessionState session)
     {
-      return (LearningObjectInstancePermissions)session[GetSessionKey(learningObjectId, learningObjectInstanceId, "Permissions")];
+      return (LearningObjectInstancePermissions)session[GetSessionKey(learningObjectId, learningObjectInstanceId, SessionKeys.Permissions)];
     }
 
     public static UserInfo GetUserInfo(Page page)
@@ -158,7 +157,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
     public static UserInfo GetUserInfo(HttpSessionState session)
     {
-      return session["UserInfo"] as UserInfo;
+      return session[SessionKeys.UserInfo] as UserInfo;
     }
 
     public static void ValidateQueryString(string queryString, string sharedSecret, int requestLifetimeInMinutes, ILearningToolRequestParams parameters)
@@ -207,7 +206,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
       var stringToHash = queryString.Replace(string.Format("&Signature={0}", parameters.Signature), string.Empty) + sharedSecret;
 
       string hash;
-      if ("utf8".Equals(parameters.Encoding))
+      if (Constants.EncodingUtf8.Equals(parameters.Encoding))
       {
         hash = CryptographyHelper.ComputeHash(stringToHash);
       }
@@ -250,11 +249,11 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
     private static void UpdateUserInfoLanguageInExistingSession(string language, HttpSessionState session)
     {
-      if (session["UserInfo"] is UserInfo)
+      if (session[SessionKeys.UserInfo] is UserInfo)
       {
-        var userInfo = (UserInfo)session["UserInfo"];
+        var userInfo = (UserInfo)session[SessionKeys.UserInfo];
         userInfo.Language = language;
-        session["UserInfo"] = userInfo;
+        session[SessionKeys.UserInfo] = userInfo;
       }
     }
 
@@ -290,7 +289,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
         throw new Exception("CustomerId is not specified in the querystring.");
       }
 
-      var apiSession = ConstuctApiSession(parameters.ApiSessionId, applicationKey, sharedSecret);
+      var apiSession = ConstructApiSession(parameters.ApiSessionId, applicationKey, sharedSecret);
       List<SchoolInfo> schools = null;
       if (retrieveSchoolInfo)
       {
@@ -345,16 +344,16 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
         AllowedHtmlCodeLevel = parameters.AllowedHtmlCodeLevel,
         CountryCode = parameters.CountryCode,
         IsExtensionManager = parameters.IsExtensionManager,
-        EducationSegment = (short)parameters.EducationSegment
+        EducationSegment = parameters.EducationSegment
       };
 
-      session[GetSessionKey(parameters, "ApiSessionId")] = parameters.ApiSessionId;
-      session[GetSessionKey(parameters, "ApiSession")] = apiSession;
-      session[GetSessionKey(parameters, "Permissions")] = parameters.Permissions;
-      session[GetSessionKey(parameters, "SupportVersioning")] = parameters.SupportsVersioning ?? false;
-      session[GetSessionKey(parameters, "OpenedForPreview")] = parameters.OpenedForPreview;
-      session["UserInfo"] = userInfo;
-      session[GetSessionKey(parameters, "OpenedFromCourse")] = parameters.OpenedFromCourse;
+      session[GetSessionKey(parameters, SessionKeys.ApiSessionId)] = parameters.ApiSessionId;
+      session[GetSessionKey(parameters, SessionKeys.ApiSession)] = apiSession;
+      session[GetSessionKey(parameters, SessionKeys.Permissions)] = parameters.Permissions;
+      session[GetSessionKey(parameters, SessionKeys.SupportVersioning)] = parameters.SupportsVersioning ?? false;
+      session[GetSessionKey(parameters, SessionKeys.OpenedForPreview)] = parameters.OpenedForPreview;
+      session[SessionKeys.UserInfo] = userInfo;
+      session[GetSessionKey(parameters, SessionKeys.OpenedFromCourse)] = parameters.OpenedFromCourse;
     }
 
     private static string GetSessionKey(Page page, string key)
@@ -377,7 +376,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
       return string.Format("{0};{1};{2}", learningObjectId, learningObjectInstanceId, key);
     }
 
-    private static ApiSession ConstuctApiSession(string apiSessionId, string applicationKey, string sharedSecret)
+    private static ApiSession ConstructApiSession(string apiSessionId, string applicationKey, string sharedSecret)
     {
       if (string.IsNullOrEmpty(apiSessionId))
       {

@@ -47,8 +47,8 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
     public static bool IsEmpty(this DateTime dateTime)
     {
-      return TruncateMiliseconds(dateTime).Equals(TruncateMiliseconds(MinDateTimeValue)) ||
-             TruncateMiliseconds(dateTime).Equals(TruncateMiliseconds(DateTime.MinValue));
+      return TruncateMilliseconds(dateTime).Equals(TruncateMilliseconds(MinDateTimeValue)) ||
+             TruncateMilliseconds(dateTime).Equals(TruncateMilliseconds(DateTime.MinValue));
     }
 
     public static bool IsInfinite(this DateTime? dateTime)
@@ -58,7 +58,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
 
     public static bool IsInfinite(this DateTime dateTime)
     {
-      return TruncateMiliseconds(dateTime).Equals(TruncateMiliseconds(DateTime.MaxValue));
+      return TruncateMilliseconds(dateTime).Equals(TruncateMilliseconds(DateTime.MaxValue));
     }
 
     public static DateTime ConvertToLocalTime(this DateTime dateTime, string windowsTimeZoneId)
@@ -67,7 +67,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp
       return unspecifiedDateTime.ToLocalTime(windowsTimeZoneId);
     }
 
-    private static DateTime TruncateMiliseconds(this DateTime dateTime)
+    private static DateTime TruncateMilliseconds(this DateTime dateTime)
     {
       return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, dateTime.Second, 0, dateTime.Kind);
     }

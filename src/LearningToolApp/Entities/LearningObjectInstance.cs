@@ -65,7 +65,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
 
         public bool? UseScore
         {
-            get { return AssessmentId.HasValue ? (AssessmentId == -1) : (bool?) null; }
+            get { return AssessmentId.HasValue ? (AssessmentId == AssessmentConstants.ScoreAssessmentId) : (bool?) null; }
         }
 
         public SubmissionType? SubmissionType { get; set; }
@@ -111,7 +111,7 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
 
         bool IsEmpty(DateTime? dateTime)
         {
-            return (!dateTime.HasValue || TruncateMiliseconds(dateTime.Value).Equals(TruncateMiliseconds(MinDateTimeValue)) || TruncateMiliseconds(dateTime.Value).Equals(TruncateMiliseconds(DateTime.MinValue)));
+            return (!dateTime.HasValue || TruncateMilliseconds(dateTime.Value).Equals(TruncateMilliseconds(MinDateTimeValue)) || TruncateMilliseconds(dateTime.Value).Equals(TruncateMilliseconds(DateTime.MinValue)));
         }
 
         bool IsNullDuration(DateTime? from, DateTime? to)
@@ -121,10 +121,10 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
 
         bool IsInfinite(DateTime? dateTime)
         {
-            return (dateTime.HasValue && (TruncateMiliseconds(dateTime.Value).Equals(TruncateMiliseconds(DateTime.MaxValue))));
+            return (dateTime.HasValue && (TruncateMilliseconds(dateTime.Value).Equals(TruncateMilliseconds(DateTime.MaxValue))));
         }
 
-        DateTime TruncateMiliseconds(DateTime dateTime)
+        DateTime TruncateMilliseconds(DateTime dateTime)
         {
             return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, dateTime.Second, 0, dateTime.Kind);
         }
@@ -168,8 +168,8 @@ namespace Alvemex.Platform.RestApi.Sdk.LearningToolApp.Entities
 
         DateTime ToUniversalTime(DateTime dateTime, string windowsTimeZoneId)
         {
-            var deliverysTimeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(windowsTimeZoneId);
-            return TimeZoneInfo.ConvertTimeToUtc(dateTime, deliverysTimeZoneInfo);
+            var timeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(windowsTimeZoneId);
+            return TimeZoneInfo.ConvertTimeToUtc(dateTime, timeZoneInfo);
         }
 
         /// <summary>
