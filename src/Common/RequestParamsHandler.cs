@@ -403,17 +403,14 @@ namespace Alvemex.Platform.RestApi.Sdk.Common
             var properties = ReflectionHelper.GetProperties(requestParamsWithSignatureInstance);
             foreach (var property in properties)
             {
-                if (property.CanWrite)
+                var requestValue = requestParams[property.Name];
+                if (requestValue != null)
                 {
-                    var requestValue = requestParams[property.Name];
-                    if (requestValue != null)
+                    bool castSucceeded;
+                    var value = CastToPrimitiveType(requestValue, property.PropertyType, out castSucceeded);
+                    if (castSucceeded)
                     {
-                        bool castSucceeded;
-                        var value = CastToPrimitiveType(requestValue, property.PropertyType, out castSucceeded);
-                        if (castSucceeded)
-                        {
-                            property.SetValue(requestParamsWithSignatureInstance, value, null);
-                        }
+                        property.SetValue(requestParamsWithSignatureInstance, value, null);
                     }
                 }
             }
